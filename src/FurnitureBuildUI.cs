@@ -4,8 +4,6 @@ using EasyBuildSystem.Scripts.Internal;
 using EasyBuildSystem.Scripts.Internal.Components.Prefab;
 using EasyBuildSystem.Scripts.Internal.Managers;
 
-using Common;
-using Storage;
 
 /// <summary>
 /// Shows the selected Easy Build System prefab, its build cost, its matching image and the control

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EasyBuildSystem.Scripts.Internal.Components.Behaviours;
 
 /// <summary>
 /// Moves Platform back and forth between two local positions, easing toward the end it is heading
