@@ -124,6 +124,8 @@ public class BasicInteraction : MonoBehaviour
                             if (CF2Input.GetKeyUp(InteractionKey))
                             {
                                 hit.collider.GetComponent<TentDoor>().openzip();
+                                // The door is open now: the close check below must not take this same release.
+                                return;
                             }
                         }
                     }

@@ -573,10 +573,9 @@ public class SimpleUI : MonoBehaviour
                 }
             }
 
-            else if (TextControlSelectedPrefab.text == "Selected Prefab : 选择预制件：")
+            else if (TextControlSelectedPrefab.text == "Selected Prefab : Log Wall")
             {
-                // This branch fires only when the prefab's name equals the text after the prefix
-                // exactly. Its icon sits at slot 44.
+                // Log Wall, the first of the log pieces. Its icon sits at slot 44.
                 Resources.text = "5 x 原木";
                 foreach (var image in BuildItemsImages)
                 {

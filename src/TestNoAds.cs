@@ -66,7 +66,7 @@ public class TestNoAds : MonoBehaviour
         // Saves 1, which turns the splash off from the next launch.
         isShowAds = 1;
         PlayerPrefs.SetInt("isShowAds", isShowAds);
-        if (isShowAds == 0)
+        if (isShowAds == 1)
         {
             AdsManager.instance.HideBanner();
         }

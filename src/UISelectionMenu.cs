@@ -52,12 +52,11 @@ public class UISelectionMenu : MonoBehaviour
             {
                 // Empty item
                 if (Item == null)
-                    return;
+                    continue;
 
-                // Like the null-item check, this returns instead of continuing, so a bad item ends
-                // Start and no entries are built after it.
+                // An item with no prefab is skipped too, and the items after it are still built.
                 if (Item.Prefab == null)
-                    return;
+                    continue;
 
                 // Entries follow the manager's prefab order, and two items sharing an id give two
                 // entries. Entry must carry a UISelectionMenuSlot.
@@ -93,6 +92,11 @@ public class UISelectionMenu : MonoBehaviour
 
     private void OnHandleClick(EbsPrefab prefab)
     {
+        // Selects the piece for placement and closes the menu.
+        EbsPlacement Placement = FindObjectOfType<EbsPlacement>();
+        Placement.CurrentPrefab = prefab;
+        Placement.CurrentMode = BuildMode.Placement;
+        ClosePanel();
     }
 
     private void ClosePanel()
