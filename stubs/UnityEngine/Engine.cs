@@ -172,7 +172,7 @@ namespace UnityEngine
         public static Material skybox;
         public static float fogDensity;
         public static Color fogColor;
-        public static float reflectionIntensity;
+        public static float reflectionIntensity = 1;
     }
 
     public class Material : Object
