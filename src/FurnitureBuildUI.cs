@@ -39,8 +39,8 @@ public class FurnitureBuildUI : MonoBehaviour
 
     private void Awake()
     {
-        // Awake refreshes immediately, so an EbsPlacement must already exist in the scene when
-        // this object wakes.
+        // Awake refreshes immediately; with no EbsPlacement in the scene yet, the menu stays as it
+        // is until LetsUpdate finds one.
         Placement = (EbsPlacement)FindObjectOfType(typeof(EbsPlacement));
         UpdateControls();
         UpdateInformations();
@@ -56,12 +56,10 @@ public class FurnitureBuildUI : MonoBehaviour
 
     public void LetsUpdate()
     {
-        // If the placement has not been found yet, this call only retries the lookup; the text
-        // refreshes on the next call.
+        // If the placement has not been found yet, this call retries the lookup before the refresh.
         if (Placement == null)
         {
             Placement = (EbsPlacement)FindObjectOfType(typeof(EbsPlacement));
-            return;
         }
 
         UpdateControls();
@@ -74,6 +72,9 @@ public class FurnitureBuildUI : MonoBehaviour
     /// </summary>
     private void UpdateControls()
     {
+        if (Placement == null)
+            return;
+
         // 所选预制件
         if (Placement.CurrentPrefab != null)
         {
@@ -83,10 +84,13 @@ public class FurnitureBuildUI : MonoBehaviour
         else
         {
             TextControlSelectedPrefab.gameObject.SetActive(false);
+            // Nothing selected: the label forgets the last piece, and no cost or picture shows.
+            TextControlSelectedPrefab.text = "";
+            Resources.text = "";
+            foreach (GameObject key in BuildItemsImages)
+                key.SetActive(false);
         }
         // Matching is done on the label text, so prefab names must equal these strings exactly.
-        // When no prefab is selected the label is hidden but keeps its text, so the last cost and
-        // image stay set.
         if (TextControlSelectedPrefab.text == "Selected Prefab : Storage Crate")
         {                               
             Resources.text = "20 x 木板s";
@@ -229,6 +233,9 @@ public class FurnitureBuildUI : MonoBehaviour
     /// </summary>
     private void UpdateInformations()
     {
+        if (Placement == null)
+            return;
+
         // 开关预制件
         TextInformationSwitchPrefab.text = "切换预制件：鼠标滚轮 上/下";
         // 校验行为

@@ -39,9 +39,13 @@ public class RewardCoinsVideoChartboost : MonoBehaviour
     // Register ChartBoost didCompleteRewardedVideo callback function
     void OnEnable()
     {
-        // Registered on every enable. Enabling the object more than once adds the handler again,
-        // and one completed video then raises the flag again.
+        // Registered on every enable; OnDisable removes it again, so one handler stands at a time.
         Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+    }
+
+    void OnDisable()
+    {
+        Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
     }
 
     public void ShowRewardBasedAd()

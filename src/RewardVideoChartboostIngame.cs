@@ -41,9 +41,13 @@ public class RewardVideoChartboostIngame : MonoBehaviour
     // Register ChartBoost didCompleteRewardedVideo callback function
     void OnEnable()
     {
-        // Each enable adds another handler, so repeated enabling multiplies the number of callback
-        // invocations.
+        // Registered on every enable; OnDisable removes it again, so one handler stands at a time.
         Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+    }
+
+    void OnDisable()
+    {
+        Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
     }
 
     public void ShowRewardBasedAd()

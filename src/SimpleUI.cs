@@ -107,6 +107,11 @@ public class SimpleUI : MonoBehaviour
         {
             // Turn off prefab conrol text
             TextControlSelectedPrefab.gameObject.SetActive(false);
+            // Nothing selected: the label forgets the last piece, and no cost or picture shows.
+            TextControlSelectedPrefab.text = "";
+            Resources.text = "";
+            foreach (var image in BuildItemsImages)
+                image.SetActive(false);
         }
 
             // Each branch matches the full label written just above, so a prefab name must equal
@@ -959,12 +964,14 @@ public class SimpleUI : MonoBehaviour
 
     /// <summary>
     /// This public entry point refreshes both parts of the panel on demand. Other code can call it
-    /// when the selection changes outside Update. Unlike Update, it does not check whether
-    /// Placement is null. Calling it before Awake has found the placement, or with none in the
-    /// scene, throws NullReferenceException.
+    /// when the selection changes outside Update. Like Update, it does nothing while Placement is
+    /// null.
     /// </summary>
     public void updatemenu()
     {
+        if (Placement == null)
+            return;
+
         // Controls are refreshed before informations, matching the order used in Update.
         UpdateControls();
         UpdateInformations();

@@ -49,13 +49,10 @@ public class StoneBuildUi : MonoBehaviour
 //update the price and images when thebutton is pressed
 	public void LetsUpdate()
 {
-     // If no placement component was found yet, this call only searches again and returns without
-     // refreshing the labels; the refresh happens on the next call.
+     // If no placement component was found yet, this call searches again before the refresh.
      if (Placement == null)
      {
 			Placement = FindObjectOfType<EbsPlacement>();
-
-			return;
 	}
 			
 		UpdateControls();
@@ -64,7 +61,10 @@ public class StoneBuildUi : MonoBehaviour
 //updates the information on the ui when the selected item changes
 	private void UpdateControls()
 	{
-        // Placement must already be set here, since nothing in this method checks it.
+        // With no placement found yet there is nothing to show.
+        if (Placement == null)
+            return;
+
         if (Placement.CurrentPrefab != null)
         {
             TextControlSelectedPrefab.gameObject.SetActive(true);
@@ -72,9 +72,12 @@ public class StoneBuildUi : MonoBehaviour
 	    }
         else
         {
-            // The label's old text is kept while it is hidden, so the checks below still match the
-            // last selected piece and its cost and picture stay as they were.
             TextControlSelectedPrefab.gameObject.SetActive(false);
+            // Nothing selected: the label forgets the last piece, and no cost or picture shows.
+            TextControlSelectedPrefab.text = "";
+            Resources.text = "";
+            foreach (var image in BuildItemsImages)
+                image.SetActive(false);
 	    }
 
 		
@@ -573,6 +576,9 @@ public class StoneBuildUi : MonoBehaviour
 	/// </summary>
 	private void UpdateInformations()
 	{
+		if (Placement == null)
+			return;
+
 		TextInformationSwitchPrefab.text = "切换预制件：鼠标滚轮 上/下";
 		TextInformationValidatePrefab.text = "校验行为：" + Placement.ValidateActionKey;
 		TextInformationCancelPrefab.text = "取消动作：" + Placement.CancelActionKey;

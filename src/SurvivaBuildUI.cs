@@ -44,8 +44,6 @@ public class SurvivaBuildUI : MonoBehaviour
      if (Placement == null)
      {
 			Placement = FindObjectOfType<EbsPlacement>();
-
-			return;
 	}
 			
 		UpdateControls();
@@ -54,6 +52,9 @@ public class SurvivaBuildUI : MonoBehaviour
 //updates the information on the ui when the selected item changes
 	private void UpdateControls()
 	{
+        if (Placement == null)
+            return;
+
         if (Placement.CurrentPrefab != null)
         {
             TextControlSelectedPrefab.gameObject.SetActive(true);
@@ -62,6 +63,11 @@ public class SurvivaBuildUI : MonoBehaviour
         else
         {
             TextControlSelectedPrefab.gameObject.SetActive(false);
+            // Nothing selected: the label forgets the last piece, and no cost or picture shows.
+            TextControlSelectedPrefab.text = "";
+            Resources.text = "";
+            foreach (var image in BuildItemsImages)
+                image.SetActive(false);
 	    }
 
 		
@@ -218,6 +224,9 @@ public class SurvivaBuildUI : MonoBehaviour
 
 	private void UpdateInformations()
 	{
+		if (Placement == null)
+			return;
+
 		TextInformationSwitchPrefab.text = "切换预制件：鼠标滚轮 上/下";
 		TextInformationValidatePrefab.text = "校验行为：" + Placement.ValidateActionKey;
 		TextInformationCancelPrefab.text = "取消动作：" + Placement.CancelActionKey;

@@ -41,13 +41,10 @@ public class WoodBuildUI : MonoBehaviour
 //update the price and images when thebutton is pressed
 	public void LetsUpdate()
 {
-     // Returns straight after the retry, so the first successful lookup does not refresh the menu
-     // until the next call.
+     // Searches again when no placement was found yet, then refreshes with what it found.
      if (Placement == null)
      {
 			Placement = FindObjectOfType<EbsPlacement>();
-
-			return;
 	}
 			
 		UpdateControls();
@@ -56,8 +53,10 @@ public class WoodBuildUI : MonoBehaviour
 //updates the information on the ui when the selected item changes
 	public void UpdateControls()
 	{
-        // Throws if Placement is null, which happens when it is called from outside before a
-        // placement component has been found.
+        // Does nothing until a placement component has been found.
+        if (Placement == null)
+            return;
+
         if (Placement.CurrentPrefab != null)
         {
             TextControlSelectedPrefab.gameObject.SetActive(true);
@@ -66,6 +65,11 @@ public class WoodBuildUI : MonoBehaviour
         else
         {
             TextControlSelectedPrefab.gameObject.SetActive(false);
+            // Nothing selected: the label forgets the last piece, and no cost or picture shows.
+            TextControlSelectedPrefab.text = "";
+            Resources.text = "";
+            foreach (var image in BuildItemsImages)
+                image.SetActive(false);
 	    }
 
 			
@@ -414,6 +418,9 @@ public class WoodBuildUI : MonoBehaviour
 
 	public void UpdateInformations()
 	{
+		if (Placement == null)
+			return;
+
 		TextInformationSwitchPrefab.text = "切换预制件：鼠标滚轮 上/下";
 		TextInformationValidatePrefab.text = "校验行为：" + Placement.ValidateActionKey;
 		TextInformationCancelPrefab.text = "取消动作：" + Placement.CancelActionKey;

@@ -72,6 +72,28 @@ public class BuildTests : SceneTest
         Assert.Equal(new[] { nextIcon }, IconsShown(icons));
     }
 
+    [Theory]
+    [InlineData("Furniture", "FurnitureBuildUI", "Wood Bed", "20 x 布料 , 20 x 木板")]
+    [InlineData("Survival", "SurvivaBuildUI", "Campfire", "2 x 原木")]
+    [InlineData("Stone", "StoneBuildUi", "Stone Wall", "3 x 石头")]
+    [InlineData("Wood", "WoodBuildUI", "Log Wall", "5 x 原木")]
+    public void BuildMenuWokenBeforeThePlacementShowsItOnTheFirstPressAfter(string button, string menu, string piece, string cost)
+    {
+        GameObject placement = GameObject.Find("Placement");
+        placement.SetActive(false);
+        EngineLoop.Frame();
+        Scene.Click(button + "UpdateMenu");
+
+        placement.SetActive(true);
+        Scene.Select(piece);
+        Scene.Click(button + "LetsUpdate");
+        var ui = GameObject.Find(menu).GetComponent<MonoBehaviour>();
+        Text Label(string field) => (Text)ui.GetType().GetField(field).GetValue(ui);
+        Assert.Equal("Selected Prefab : " + piece, Label("TextControlSelectedPrefab").text);
+        Assert.Equal(cost, Label("Resources").text);
+        Assert.Equal("校验行为：Mouse0", Label("TextInformationValidatePrefab").text);
+    }
+
     [Fact]
     public void SelectionMenuListsKnownItemsAndAClickSelects()
     {

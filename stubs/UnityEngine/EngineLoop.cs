@@ -14,9 +14,10 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
 
         /// <summary>
-        /// Plays one frame: scripts created or activated since the last frame wake first (every
-        /// Awake and OnEnable before any Start), then Start, Update, coroutines and OnGUI, each only
-        /// for enabled scripts of active objects; destroyed objects go at the end.
+        /// Plays one frame: scripts disabled or deactivated since the last frame get OnDisable, those
+        /// created or activated wake first (every Awake and OnEnable before any Start), then Start,
+        /// Update, coroutines and OnGUI, each only for enabled scripts of active objects; destroyed
+        /// objects go at the end, with OnDisable.
         /// </summary>
         public static void Frame()
         {
@@ -25,7 +26,7 @@ namespace UnityEngine
             {
                 if (!b.gameObject.activeInHierarchy || !b.enabled)
                 {
-                    b.wasEnabled = false;
+                    Disable(b);
                     if (!b.gameObject.activeInHierarchy)
                         continue;
                 }
@@ -92,10 +93,20 @@ namespace UnityEngine
             return b && b.enabled && b.gameObject.activeInHierarchy;
         }
 
+        private static void Disable(Component c)
+        {
+            if (c is MonoBehaviour b && b.wasEnabled)
+            {
+                b.wasEnabled = false;
+                b.Call("OnDisable");
+            }
+        }
+
         private static void DestroyNow(Object o)
         {
             if (o is Component c)
             {
+                Disable(c);
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
                 return;
@@ -103,6 +114,7 @@ namespace UnityEngine
             var go = (GameObject)o;
             foreach (Transform child in go.transform.children.ToArray())
                 DestroyNow(child.gameObject);
+            go.components.ForEach(Disable);
             go.transform.Attach(null);
             go.destroyed = true;
             go.components.ForEach(x => x.destroyed = true);
