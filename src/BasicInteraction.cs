@@ -50,7 +50,7 @@ public class BasicInteraction : MonoBehaviour
     /// Debris, Trigger/Seawater, Pickup, IgnoreBullets, EbsAttachment, Water and IgnoreRaycast
     /// layers and stops on all others.
     /// </summary>
-    private int layerMask = ~(1 << 30 | 1 << 29 | 1 << 27 | 1 << 26 | 1 << 24 | 1 << 9 | 1 << 4 | 1 << 2);
+    private int layerMask = ~(1 << LocalPlayer | 1 << Debris | 1 << Trigger | 1 << Pickup | 1 << IgnoreBullets | 1 << EbsAttachment | 1 << Water | 1 << IgnoreRaycast);
 
     
     void Start()
