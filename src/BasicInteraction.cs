@@ -118,7 +118,7 @@ public class BasicInteraction : MonoBehaviour
                 // decides between opening and closing.
                 if (hit.collider.GetComponent<TentDoor>() != null)
                     {
-                        hand.GetComponent<Image>().enabled = true;
+                        hand.enabled = true;
                 if (hit.collider.GetComponent<TentDoor>().open == false)
                         {
                             if (CF2Input.GetKeyUp(InteractionKey))
@@ -131,13 +131,13 @@ public class BasicInteraction : MonoBehaviour
                     }
                 else
                     {
-                        hand.GetComponent<Image>().enabled = false;
+                        hand.enabled = false;
                     }
                 if (Physics.Raycast(ray, out hit, InteractionDistance, layerMask))
                 {
                     if (hit.collider.GetComponent<TentDoor>() != null)
                     {
-                        hand.GetComponent<Image>().enabled = true;
+                        hand.enabled = true;
                         if (hit.collider.GetComponent<TentDoor>().open == true)
                         {
                             if (CF2Input.GetKeyUp(InteractionKey))
@@ -148,7 +148,7 @@ public class BasicInteraction : MonoBehaviour
                     }
                     else
                     {
-                        hand.GetComponent<Image>().enabled = false;
+                        hand.enabled = false;
                     }
                 }
             if (Physics.Raycast(ray, out hit, InteractionDistance, layerMask))

@@ -18,11 +18,11 @@ public class MovePointToPoint : MonoBehaviour
         // Lerp never lands exactly on the target, so being within 0.1 units counts as arrival and
         // reverses direction. If both ends lie within 0.1 of each other, the start check runs last
         // and wins.
-        if (Vector3.Distance(Platform.transform.localPosition, EndPosition) <= 0.1f)
+        if (Vector3.Distance(Platform.localPosition, EndPosition) <= 0.1f)
         {
             Ending = true;
         }
-        if (Vector3.Distance(Platform.transform.localPosition, StartPosition) <= 0.1f)
+        if (Vector3.Distance(Platform.localPosition, StartPosition) <= 0.1f)
         {
             Ending = false;
         }

@@ -27,14 +27,14 @@ public class TentDoor : MonoBehaviour
     {
         // TentZipDoor needs an AudioSource. BasicInteraction reads the open flag to choose between
         // openzip and closezip.
-        TentZipDoor.GetComponent<Transform>().rotation = DoorOpenPos.GetComponent<Transform>().rotation;
+        TentZipDoor.transform.rotation = DoorOpenPos.transform.rotation;
         TentZipDoor.GetComponent<AudioSource>().Play();
         open = true;
     }
 
     public void closezip()
     {
-        TentZipDoor.GetComponent<Transform>().rotation = DoorClosedPos.GetComponent<Transform>().rotation;
+        TentZipDoor.transform.rotation = DoorClosedPos.transform.rotation;
         TentZipDoor.GetComponent<AudioSource>().Play();
         open = false;
     }
