@@ -41,7 +41,7 @@ public class FurnitureBuildUI : MonoBehaviour
     {
         // Awake refreshes immediately; with no EbsPlacement in the scene yet, the menu stays as it
         // is until LetsUpdate finds one.
-        Placement = (EbsPlacement)FindObjectOfType(typeof(EbsPlacement));
+        Placement = FindObjectOfType<EbsPlacement>();
         UpdateControls();
         UpdateInformations();
     }
@@ -59,7 +59,7 @@ public class FurnitureBuildUI : MonoBehaviour
         // If the placement has not been found yet, this call retries the lookup before the refresh.
         if (Placement == null)
         {
-            Placement = (EbsPlacement)FindObjectOfType(typeof(EbsPlacement));
+            Placement = FindObjectOfType<EbsPlacement>();
         }
 
         UpdateControls();
@@ -252,9 +252,9 @@ public class FurnitureBuildUI : MonoBehaviour
         if (thescript != null)
         {
             // 积极放置模式
-            TextInformationActivePlacementMode.text = "主动放置模式:" + thescript.PlacementModeActionKey.ToString();
+            TextInformationActivePlacementMode.text = "主动放置模式:" + thescript.PlacementModeActionKey;
             // Active Destruction Mode
-            TextInformationActiveDestructionMode.text = "主动销毁模式:" + thescript.DestructionModeActionKey.ToString();
+            TextInformationActiveDestructionMode.text = "主动销毁模式:" + thescript.DestructionModeActionKey;
         }
     }
 
