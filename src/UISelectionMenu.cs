@@ -62,11 +62,11 @@ public class UISelectionMenu : MonoBehaviour
                 // entries. Entry must carry a UISelectionMenuSlot.
                 if (Item.Prefab.Id == Prefab.Id)
                 {
-                    GameObject Instance = Instantiate(Entry, Content, false);
-                    Instance.GetComponent<UISelectionMenuSlot>().SetUI(Item);
+                    GameObject Slot = Instantiate(Entry, Content, false);
+                    Slot.GetComponent<UISelectionMenuSlot>().SetUI(Item);
                     // Each foreach iteration has its own Prefab variable, so every button captures
                     // its own prefab.
-                    Instance.GetComponent<UISelectionMenuSlot>().Handle.onClick.AddListener(() => OnHandleClick(Prefab));
+                    Slot.GetComponent<UISelectionMenuSlot>().Handle.onClick.AddListener(() => OnHandleClick(Prefab));
                 }
             }
         }
