@@ -335,12 +335,9 @@ public class TreasureItem : MonoBehaviour
 
             // Each Instantiate makes a fresh copy, so the prefab asset itself is never handed to
             // the inventory. The weapon comes with two ammo pickups.
-            GameObject instance = Object.Instantiate(shotgun);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance2 = Object.Instantiate(shotgunammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(shotgunammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgun));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgunammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgunammo));
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showshotgunmsg();
             Pickupsound.Play();
@@ -355,12 +352,9 @@ public class TreasureItem : MonoBehaviour
             foundcrossbow = 1; // my code files (Set the PlayerPrefs)
             PlayerPrefs.SetInt("foundcrossbow", foundcrossbow); // my code files (Set the PlayerPrefs)
 
-            GameObject instance = Object.Instantiate(crossbow);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance2 = Object.Instantiate(crossbowammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(crossbowammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(crossbow));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(crossbowammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(crossbowammo));
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showcrossbowmsg();
             Pickupsound.Play();
@@ -375,12 +369,9 @@ public class TreasureItem : MonoBehaviour
             foundsmg = 1; // my code files (Set the PlayerPrefs)
             PlayerPrefs.SetInt("foundsmg", foundsmg); // my code files (Set the PlayerPrefs)
 
-            GameObject instance = Object.Instantiate(smg);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance2 = Object.Instantiate(smgammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(smgammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smg));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smgammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smgammo));
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showsmgmsg();
             Pickupsound.Play();
@@ -397,16 +388,11 @@ public class TreasureItem : MonoBehaviour
 
             // Five separate copies, one PickupItem call each, so the inventory receives five C4
             // items.
-            GameObject instance = Object.Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance2 = Object.Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
-            GameObject instance4 = Object.Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance4);            
-            GameObject instance5 = Object.Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance5);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(c4));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(c4));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(c4));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(c4));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(c4));
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showc4cratemsg();
             Pickupsound.Play();
@@ -421,16 +407,11 @@ public class TreasureItem : MonoBehaviour
             foundgrenade = 1; // my code files (Set the PlayerPrefs)
             PlayerPrefs.SetInt("foundgrenade", foundgrenade); // my code files (Set the PlayerPrefs)
 
-            GameObject instance = Object.Instantiate(grenade);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance2 = Object.Instantiate(grenade);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(grenade);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
-            GameObject instance4 = Object.Instantiate(grenade);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance4);
-            GameObject instance5 = Object.Instantiate(grenade);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance5);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(grenade));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(grenade));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(grenade));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(grenade));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(grenade));
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showgrenadecratemsg();
             Pickupsound.Play();
@@ -445,16 +426,11 @@ public class TreasureItem : MonoBehaviour
             foundbottlebomb = 1; // my code files (Set the PlayerPrefs)
             PlayerPrefs.SetInt("foundbottlebomb", foundbottlebomb); // my code files (Set the PlayerPrefs)
 
-            GameObject instance = Object.Instantiate(bottlebomb);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance2 = Object.Instantiate(bottlebomb);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(bottlebomb);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
-            GameObject instance4 = Object.Instantiate(bottlebomb);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance4);
-            GameObject instance5 = Object.Instantiate(bottlebomb);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance5);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(bottlebomb));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(bottlebomb));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(bottlebomb));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(bottlebomb));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(bottlebomb));
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showbottlebombcratemsg();
             Pickupsound.Play();
@@ -469,16 +445,11 @@ public class TreasureItem : MonoBehaviour
             foundmedpack = 1; // my code files (Set the PlayerPrefs)
             PlayerPrefs.SetInt("foundmedpack", foundmedpack); // my code files (Set the PlayerPrefs)
 
-            GameObject instance = Object.Instantiate(medpack);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance2 = Object.Instantiate(medpack);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(medpack);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
-            GameObject instance4 = Object.Instantiate(medpack);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance4);
-            GameObject instance5 = Object.Instantiate(medpack);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance5);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(medpack));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(medpack));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(medpack));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(medpack));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(medpack));
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showmedicalcratemsg();
             Pickupsound.Play();
@@ -495,26 +466,16 @@ public class TreasureItem : MonoBehaviour
 
             // The ammo pack gives five shotgun ammo pickups, then five SMG ammo pickups, ten items
             // in total.
-            GameObject instance = Object.Instantiate(shotgunammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance);
-            GameObject instance1 = Object.Instantiate(shotgunammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance1);
-            GameObject instance2 = Object.Instantiate(shotgunammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance2);
-            GameObject instance3 = Object.Instantiate(shotgunammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance3);
-            GameObject instance4 = Object.Instantiate(shotgunammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance4);
-            GameObject instance5 = Object.Instantiate(smgammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance5);
-            GameObject instance6 = Object.Instantiate(smgammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance6);
-            GameObject instance7 = Object.Instantiate(smgammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance7);
-            GameObject instance8 = Object.Instantiate(smgammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance8);
-            GameObject instance9 = Object.Instantiate(smgammo);
-            inventory.GetComponent<UI_Inventory>().PickupItem(instance9);
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgunammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgunammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgunammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgunammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(shotgunammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smgammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smgammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smgammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smgammo));
+            inventory.GetComponent<UI_Inventory>().PickupItem(Object.Instantiate(smgammo));
 
 
             HookPickupsMsgs.GetComponent<HookLootMsgs>().Showammocratemsg();
